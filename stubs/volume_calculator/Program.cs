@@ -20,7 +20,6 @@ namespace VolumeCalculatorStandIn
             double trim = double.Parse(args[0], ic);
             double beta = double.Parse(args[1], ic);
             string suffix = trim.ToString("0.0", ic) + "-" + beta.ToString("0.0", ic) + ".txt";
-            var errors = new List<string>();
 
             double[][] points, guide;
             try
@@ -41,22 +40,19 @@ namespace VolumeCalculatorStandIn
             double xG = guide[0][0], yG = guide[0][1], zG = guide[0][2];
             if (xG < minX || xG > maxX || yG < minY || yG > maxY)
             {
-                errors.Add("The sounding pipe lies outside the tank's floor.");
+                File.WriteAllText("ERROR_" + suffix, "The sounding pipe lies outside the tank's floor." + Environment.NewLine);
             }
 
             double tanTrim = Math.Tan((args[2] == "1" ? -trim : trim) * Math.PI / 180);
             double tanBeta = Math.Tan((args[3] == "1" ? -beta : beta) * Math.PI / 180);
+            // Rise of the liquid surface above the guide's level at (x, y).
+            double Rise(double x, double y) => (x - xG) * tanTrim + (y - yG) * tanBeta;
             double dx = (maxX - minX) / Cells, dy = (maxY - minY) / Cells;
-            // Rise of the liquid surface above the guide's level at the centre of each floor cell.
             var offsets = new List<double>();
             for (int i = 0; i < Cells; i++)
                 for (int j = 0; j < Cells; j++)
-                    offsets.Add((minX + (i + 0.5) * dx - xG) * tanTrim + (minY + (j + 0.5) * dy - yG) * tanBeta);
-            double[] corners =
-            {
-                (minX - xG) * tanTrim + (minY - yG) * tanBeta, (maxX - xG) * tanTrim + (minY - yG) * tanBeta,
-                (minX - xG) * tanTrim + (maxY - yG) * tanBeta, (maxX - xG) * tanTrim + (maxY - yG) * tanBeta
-            };
+                    offsets.Add(Rise(minX + (i + 0.5) * dx, minY + (j + 0.5) * dy));
+            double[] corners = { Rise(minX, minY), Rise(maxX, minY), Rise(minX, maxY), Rise(maxX, maxY) };
             int lowest = (int)Math.Ceiling(minZ - zG - corners.Max());
             int highest = (int)Math.Ceiling(maxZ - zG - corners.Min());
 
@@ -72,7 +68,6 @@ namespace VolumeCalculatorStandIn
             }
             File.WriteAllLines("Result_" + suffix, results);
             File.WriteAllLines("Delta_" + suffix, deltas);
-            if (errors.Count > 0) File.WriteAllLines("ERROR_" + suffix, errors);
             return 0;
         }
 
