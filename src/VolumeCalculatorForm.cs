@@ -62,27 +62,34 @@ namespace VolumeCalculator
             _trimList.Clear();
             foreach (string trim in sTrimList)
             {
-                _trimList.Add(trim.Trim());
+                _trimList.Add(double.TryParse(trim, out double value) && value == 0 ? "0.0" : trim.Trim());
             }
             _betaList.Clear();
             foreach (string beta in sBetaList)
             {
-                _betaList.Add(beta.Trim());
+                _betaList.Add(double.TryParse(beta, out double value) && value == 0 ? "0.0" : beta.Trim());
+            }
+            // The sheets are built against the 0.0 trim and beta, so a run without them stops here.
+            if (!_trimList.Contains("0.0") || !_betaList.Contains("0.0"))
+            {
+                AddStatus("Error: The trim and beta lists must both hold 0.0");
+                return;
             }
 
             // copy data files to process folder
             try
             {
                 AddStatus("Copying data file...");
-                // Copying does not overwrite. If a copy is left in Process the copy throws, and
-                // the failure is only logged, so the run continues with the file already there.
-                File.Copy(_projectPath + @"\points.txt", calculatorPath + @"\points.txt", false);
-                File.Copy(_projectPath + @"\points_guide.txt", calculatorPath + @"\points_guide.txt", false);
+                // Copying overwrites a copy left in Process by an earlier run. A missing file stops
+                // the run.
+                File.Copy(_projectPath + @"\points.txt", calculatorPath + @"\points.txt", true);
+                File.Copy(_projectPath + @"\points_guide.txt", calculatorPath + @"\points_guide.txt", true);
                 AddStatus("Copy completed");
             }
             catch (Exception ex)
             {
                 AddStatus("Error: Data file missing: " + ex);
+                return;
             }
 
             // start  process
@@ -98,15 +105,14 @@ namespace VolumeCalculator
 
             // Only a failure to start or run a calculation aborts the method. File and parse
             // errors after this point are not caught here.
+            StartCalculatorBtn.Enabled = false;
             try
             {
                 // create data with trim
                 index = 0;
                 foreach (string trimItem in _trimList)
                 {
-                    // If no trim equals "0.0" exactly, the index stays 0 and the first trim's
-                    // result file is used for sheets 1 and 2. Text like "0" or "0.00" does not
-                    // match.
+                    // A zero trim, however written, was stored as "0.0" above.
                     if (trimItem == "0.0")
                     {
                         resultZeroHeightIndex = index;
@@ -131,6 +137,7 @@ namespace VolumeCalculator
                     // Runs are strictly one after another. Each run must finish before the next
                     // starts, and all must finish before the result files below are read.
                     process.WaitForExit();
+                    process.Dispose();
                     AddStatus("Completed for trim: " + processTrim);
                 }
 
@@ -156,6 +163,7 @@ namespace VolumeCalculator
                     AddStatus("Calculator (" + index + "/" + _betaList.Count + ") for beta: " + processBeta + " ...");
                     process.Start();
                     process.WaitForExit();
+                    process.Dispose();
                     AddStatus("Completed for beta: " + processBeta);
                 }
             }
@@ -165,6 +173,10 @@ namespace VolumeCalculator
                 // stay in Process.
                 AddStatus(string.Format("Exception Occurred :{0},{1}", ex.Message, ex.StackTrace));
                 return;
+            }
+            finally
+            {
+                StartCalculatorBtn.Enabled = true;
             }
 
             // read result for trim 0.0
@@ -276,9 +288,8 @@ namespace VolumeCalculator
             sheetRowIndex = 0;
             row = sheet3.CreateRow(sheetRowIndex + sheetRowStartIndex);
 
-            // This lookup throws if "0.0" is missing from the trim list. The appended 0 makes the
-            // "0.0" column one row longer than its file. That extra length is the row count used
-            // below.
+            // The list holds "0.0", as checked before the runs. The appended 0 makes the "0.0"
+            // column one row longer than its file. That extra length is the row count used below.
             DeltaFile defaultFile = _deltaFiles.Where(t => t.TrimString == "0.0").First();
             defaultFile.Values.Add(0);
             index = 1;
@@ -502,8 +513,7 @@ namespace VolumeCalculator
             #endregion
 
             // The order matters. The workbook is written before the move, and the move empties
-            // Process of the result files, including the copied points files. That lets the next
-            // run's non-overwriting copy succeed.
+            // Process of the result files, including the copied points files.
             WriteToFile();
             MoveCheckingFile();
             AddStatus("********** Calculator Complete ************");
@@ -634,7 +644,7 @@ namespace VolumeCalculator
 
         /// <summary>
         /// DoEvents lets the form repaint during the long synchronous run. Button clicks are also
-        /// processed then and can start nested handlers.
+        /// processed then; Start Calculator is disabled while the calculations run.
         /// </summary>
         private void AddStatus(string status)
         {

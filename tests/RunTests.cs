@@ -65,20 +65,45 @@ public class RunTests
     }
 
     [Fact]
-    public void LeftoverPointsAreUsedAndErrorFilesGoToChecking()
+    public void ZeroWrittenAnyWayIsTheReferenceAndAListWithoutZeroStops()
     {
         string project = NewProject();
-        // An earlier run left its points in Process: a smaller box, whose floor the guide misses.
+        string status = Run(project, "-1.0 0 1.0", "0.00", false);
+
+        Assert.Contains("Calculator Complete", status);
+        HSSFWorkbook workbook = Open(project);
+        Assert.Equal(new[] { -1.0, 0.0, 1.0 }, Enumerable.Range(2, 3).Select(c => workbook.GetSheet("Trim Correction").GetRow(1).GetCell(c).NumericCellValue));
+        Assert.Equal(0.0, workbook.GetSheet("Beta Correction").GetRow(1).GetCell(2).NumericCellValue);
+
+        File.Delete(Path.Combine(project, "Barem.xls"));
+        status = Run(project, "-1.0 1.0", "0.0", false);
+        Assert.Contains("Error: The trim and beta lists must both hold 0.0", status);
+        Assert.DoesNotContain("Calculator (", status);
+        Assert.False(File.Exists(Path.Combine(project, "Barem.xls")));
+    }
+
+    [Fact]
+    public void LeftoverPointsAreReplacedAMissingFileStopsAndErrorFilesGoToChecking()
+    {
+        string project = NewProject();
+        // The project's sounding pipe misses the tank's floor; an earlier run left other points.
+        File.WriteAllText(Path.Combine(project, "points_guide.txt"), "2000 250 20\n");
         File.WriteAllText(Path.Combine(ProcessPath, "points.txt"), "0 0 0\n200 100 100\n");
-        File.WriteAllText(Path.Combine(ProcessPath, "points_guide.txt"), "500 50 0\n");
+        File.WriteAllText(Path.Combine(ProcessPath, "points_guide.txt"), "100 50 0\n");
         string status = Run(project, "0.0", "0.0", false);
 
-        Assert.Contains("Error: Data file missing", status);
+        Assert.DoesNotContain("Error", status);
         Assert.Contains("Calculator Complete", status);
-        Assert.Equal("0 0 0\n200 100 100\n", File.ReadAllText(Path.Combine(project, "Temp", "points.txt")));
+        Assert.Equal(File.ReadAllText(Path.Combine(project, "points.txt")), File.ReadAllText(Path.Combine(project, "Temp", "points.txt")));
         Assert.Equal(new[] { "ERROR_0.0-0.0.txt" }, Directory.GetFiles(Path.Combine(project, "Checking")).Select(Path.GetFileName));
         Assert.DoesNotContain(Directory.GetFiles(Path.Combine(project, "Temp")), name => Path.GetFileName(name).StartsWith("ERROR"));
-        Assert.Equal(0.002, Open(project).GetSheet("Result").GetRow(2 + 100).GetCell(2).NumericCellValue);
+
+        File.Delete(Path.Combine(project, "Barem.xls"));
+        File.Delete(Path.Combine(project, "points_guide.txt"));
+        status = Run(project, "0.0", "0.0", false);
+        Assert.Contains("Error: Data file missing", status);
+        Assert.DoesNotContain("Calculator (", status);
+        Assert.False(File.Exists(Path.Combine(project, "Barem.xls")));
     }
 
     // A project folder with a 1000 x 500 x 300 mm tank, its sounding pipe 20 mm above the floor.
