@@ -18,13 +18,17 @@ public class FormTests
         System.Drawing.Color iconPixel = default;
         OnStaThread(() =>
         {
-            Application.Idle += (s, e) =>
+            EventHandler close = null;
+            close = (s, e) =>
             {
+                // Application.Idle is shared by every thread under Mono: the handler goes with its form.
+                Application.Idle -= close;
                 Form form = Application.OpenForms.OfType<VolumeCalculatorForm>().First();
                 title = form.Text;
                 iconPixel = form.Icon.ToBitmap().GetPixel(8, 8);
                 form.Close();
             };
+            Application.Idle += close;
             typeof(VolumeCalculatorForm).Assembly.EntryPoint.Invoke(null, null);
         });
         Assert.Equal("Volume Calculator", title);
