@@ -103,9 +103,9 @@ namespace VolumeCalculator
             int resultZeroHeightIndex = 0;
             int index;
 
+            StartCalculatorBtn.Enabled = false;
             // Only a failure to start or run a calculation aborts the method. File and parse
             // errors after this point are not caught here.
-            StartCalculatorBtn.Enabled = false;
             try
             {
                 // create data with trim
