@@ -52,7 +52,7 @@ namespace VolumeCalculator
         private void StartCalculatorBtn_Click(object sender, EventArgs e)
         {
             AddStatus("************ Begin Calculator... ************");
-            string calculatorPath = string.Format(Application.StartupPath + @"\Process");
+            string calculatorPath = Application.StartupPath + @"\Process";
             string reverse = chkReverseAnphaDirection.Checked ? @" 1" : @" 0";
             string reverse2 = chkReverseBetaDirection.Checked ? @" 1" : @" 0";
             // RemoveEmptyEntries absorbs repeated spaces, as in the default beta text "-0.5  0.0".
@@ -96,7 +96,6 @@ namespace VolumeCalculator
             string processTrim;
             string processBeta;
 
-            double resultAverageValue1;
             int resultLowestHeightIndex;
             double resultLowestHeightValue;
 
@@ -363,10 +362,8 @@ namespace VolumeCalculator
                 sheetRowIndex = 1;
                 foreach (double resultValue in resultFile.Values)
                 {
-                    // The value is copied unchanged. The variable only carries it into the cell.
-                    resultAverageValue1 = resultValue;
                     row = sheet4.GetRow(sheetRowIndex + sheetRowStartIndex);
-                    row.CreateCell(index + sheetColumnStartIndex).SetCellValue(resultAverageValue1);
+                    row.CreateCell(index + sheetColumnStartIndex).SetCellValue(resultValue);
                     sheetRowIndex++;
                     // because of two many row, so we need get 0.0 length
                     if (sheetRowIndex > resultRowCount)
@@ -498,9 +495,8 @@ namespace VolumeCalculator
                 sheetRowIndex = 1;
                 foreach (double resultValue in resultFile.Values)
                 {
-                    resultAverageValue1 = resultValue;
                     row = sheet6.GetRow(sheetRowIndex + sheetRowStartIndex);
-                    row.CreateCell(index + sheetColumnStartIndex).SetCellValue(resultAverageValue1);
+                    row.CreateCell(index + sheetColumnStartIndex).SetCellValue(resultValue);
                     sheetRowIndex++;
                     // because of two many row, so we need get 0.0 length
                     if (sheetRowIndex > resultRowCount)
