@@ -53,8 +53,8 @@ namespace VolumeCalculator
         {
             AddStatus("************ Begin Calculator... ************");
             string calculatorPath = Application.StartupPath + @"\Process";
-            string reverse = chkReverseAnphaDirection.Checked ? @" 1" : @" 0";
-            string reverse2 = chkReverseBetaDirection.Checked ? @" 1" : @" 0";
+            string reverseTrim = chkReverseAnphaDirection.Checked ? @" 1" : @" 0";
+            string reverseBeta = chkReverseBetaDirection.Checked ? @" 1" : @" 0";
             // RemoveEmptyEntries absorbs repeated spaces, as in the default beta text "-0.5  0.0".
             // Tabs are not separators.
             string[] sTrimList = txtTrimList.Text.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -96,10 +96,10 @@ namespace VolumeCalculator
             string processTrim;
             string processBeta;
 
-            int resultLowestHeightIndex;
-            double resultLowestHeightValue;
+            int resultHeight;
+            double resultVolume;
 
-            int resultZeroHeightIndex = 0;
+            int zeroTrimIndex = 0;
             int index;
 
             StartCalculatorBtn.Enabled = false;
@@ -114,7 +114,7 @@ namespace VolumeCalculator
                     // A zero trim, however written, was stored as "0.0" above.
                     if (trimItem == "0.0")
                     {
-                        resultZeroHeightIndex = index;
+                        zeroTrimIndex = index;
                     }
                     index++;
                     Process process = new Process
@@ -128,7 +128,7 @@ namespace VolumeCalculator
 
                     // Arguments are trim, beta, trim-reverse flag and beta-reverse flag. Example:
                     // trim 1.5 with the first box ticked gives "1.5 0 1 0".
-                    processTrim = trimItem + " 0" + reverse + reverse2;
+                    processTrim = trimItem + " 0" + reverseTrim + reverseBeta;
                     process.StartInfo.Arguments = processTrim;
                     process.StartInfo.CreateNoWindow = false;
                     AddStatus("Calculator (" + index + "/" + _trimList.Count + ") for trim: " + processTrim + " ...");
@@ -156,7 +156,7 @@ namespace VolumeCalculator
 
                     // The beta run fixes trim at 0. Example: beta -2.5 with no boxes ticked gives
                     // "0 -2.5 0 0".
-                    processBeta = @"0 " + betaItem + reverse + reverse2;
+                    processBeta = @"0 " + betaItem + reverseTrim + reverseBeta;
                     process.StartInfo.Arguments = processBeta;
                     process.StartInfo.CreateNoWindow = false;
                     AddStatus("Calculator (" + index + "/" + _betaList.Count + ") for beta: " + processBeta + " ...");
@@ -179,7 +179,7 @@ namespace VolumeCalculator
             }
 
             // read result for trim 0.0
-            StreamReader streamReader = new StreamReader(calculatorPath + @"\Result_" + _trimList[resultZeroHeightIndex] + @"-0.0.txt");
+            StreamReader streamReader = new StreamReader(calculatorPath + @"\Result_" + _trimList[zeroTrimIndex] + @"-0.0.txt");
             string text = streamReader.ReadToEnd();
             streamReader.Close();
             string[] lines = text.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -200,13 +200,13 @@ namespace VolumeCalculator
             sheetRowIndex++;
             foreach (string line in lines)
             {
-                resultLowestHeightIndex = int.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0].Trim());
-                resultLowestHeightValue = double.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[1].Trim());
+                resultHeight = int.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0].Trim());
+                resultVolume = double.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[1].Trim());
                 // sheetColumnStartIndex is 1 here, so a new row is always created. The GetRow
                 // branch would need the row to exist already.
                 row = sheetColumnStartIndex > 2 ? sheet1.GetRow(sheetRowIndex + sheetRowStartIndex) : sheet1.CreateRow(sheetRowIndex + sheetRowStartIndex);
-                row.CreateCell(sheetColumnStartIndex).SetCellValue(resultLowestHeightIndex);
-                row.CreateCell(sheetColumnStartIndex + 1).SetCellValue(resultLowestHeightValue);
+                row.CreateCell(sheetColumnStartIndex).SetCellValue(resultHeight);
+                row.CreateCell(sheetColumnStartIndex + 1).SetCellValue(resultVolume);
                 sheetRowIndex++;
             }
             #endregion
@@ -224,14 +224,14 @@ namespace VolumeCalculator
             sheetRowIndex++;
             foreach (string line in lines)
             {
-                resultLowestHeightIndex = int.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0].Trim());
+                resultHeight = int.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[0].Trim());
                 // Negative heights are left out, so this sheet starts at height 0.
-                if (resultLowestHeightIndex >= 0)
+                if (resultHeight >= 0)
                 {
-                    resultLowestHeightValue = double.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[1].Trim());
+                    resultVolume = double.Parse(line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[1].Trim());
                     row = sheetColumnStartIndex > 2 ? sheet2.GetRow(sheetRowIndex + sheetRowStartIndex) : sheet2.CreateRow(sheetRowIndex + sheetRowStartIndex);
-                    row.CreateCell(sheetColumnStartIndex).SetCellValue(resultLowestHeightIndex);
-                    row.CreateCell(sheetColumnStartIndex + 1).SetCellValue(resultLowestHeightValue);
+                    row.CreateCell(sheetColumnStartIndex).SetCellValue(resultHeight);
+                    row.CreateCell(sheetColumnStartIndex + 1).SetCellValue(resultVolume);
                     sheetRowIndex++;
                 }
             }
